@@ -5,7 +5,6 @@
 // reaches the getter with a nil self.
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Text;
 using KeraLua;
 
@@ -264,7 +263,7 @@ return marker, wrap, index, newindex, bindthis";
 			Lua lua = Lua.FromIntPtr(L);
 			if (lua.Type(1) == LuaType.UserData)
 			{
-				GCHandle.FromIntPtr(Marshal.ReadIntPtr(lua.ToUserData(1))).Free();
+				ToLua.HandleAt(lua, 1).Free();
 			}
 			return 0;
 		}

@@ -16,7 +16,13 @@ namespace LuaInterface
 			{
 				return null;
 			}
-			return GCHandle.FromIntPtr(Marshal.ReadIntPtr(lua.ToUserData(stackPos))).Target;
+			return HandleAt(lua, stackPos).Target;
+		}
+
+		// The handle that PushObject writes into a userdata.
+		internal static GCHandle HandleAt(Lua lua, int stackPos)
+		{
+			return GCHandle.FromIntPtr(Marshal.ReadIntPtr(lua.ToUserData(stackPos)));
 		}
 
 		// nil, a number (as double), a string, a boolean, or the object a userdata holds.
