@@ -9,12 +9,12 @@ public class org_in2bits_MyXls_CellsWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(org.in2bits.MyXls.Cells), typeof(System.Object), null);
-		L.RegFunction("Add", (LuaCSFunction)Add);
-		L.RegFunction("Merge", (LuaCSFunction)Merge);
-		L.RegFunction("New", (LuaCSFunction)_Createorg_in2bits_MyXls_Cells);
-		L.RegFunction("__tostring", (LuaCSFunction)ToLua.op_ToString);
+		L.RegFunction("Add", Add);
+		L.RegFunction("Merge", Merge);
+		L.RegFunction("New", _Createorg_in2bits_MyXls_Cells);
+		L.RegFunction("__tostring", ToLua.op_ToString);
 		// A null setter makes Count read-only from Lua.
-		L.RegVar("Count", (LuaCSFunction)get_Count, null);
+		L.RegVar("Count", get_Count, null);
 		L.EndClass();
 	}
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -10,16 +10,16 @@ public class org_in2bits_MyXls_WorkbookWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(org.in2bits.MyXls.Workbook), typeof(System.Object), null);
-		L.RegFunction("__tostring", (LuaCSFunction)ToLua.op_ToString);
+		L.RegFunction("__tostring", ToLua.op_ToString);
 		// The four collection properties have a null setter and are read-only from Lua. The three
 		// flags after them are read-write.
-		L.RegVar("Worksheets", (LuaCSFunction)get_Worksheets, null);
-		L.RegVar("Fonts", (LuaCSFunction)get_Fonts, null);
-		L.RegVar("Formats", (LuaCSFunction)get_Formats, null);
-		L.RegVar("Styles", (LuaCSFunction)get_Styles, null);
-		L.RegVar("ProtectContents", (LuaCSFunction)get_ProtectContents, (LuaCSFunction)set_ProtectContents);
-		L.RegVar("ProtectWindowSettings", (LuaCSFunction)get_ProtectWindowSettings, (LuaCSFunction)set_ProtectWindowSettings);
-		L.RegVar("ShareStrings", (LuaCSFunction)get_ShareStrings, (LuaCSFunction)set_ShareStrings);
+		L.RegVar("Worksheets", get_Worksheets, null);
+		L.RegVar("Fonts", get_Fonts, null);
+		L.RegVar("Formats", get_Formats, null);
+		L.RegVar("Styles", get_Styles, null);
+		L.RegVar("ProtectContents", get_ProtectContents, set_ProtectContents);
+		L.RegVar("ProtectWindowSettings", get_ProtectWindowSettings, set_ProtectWindowSettings);
+		L.RegVar("ShareStrings", get_ShareStrings, set_ShareStrings);
 		L.EndClass();
 	}
 

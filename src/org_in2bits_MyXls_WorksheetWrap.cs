@@ -10,17 +10,17 @@ public class org_in2bits_MyXls_WorksheetWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(org.in2bits.MyXls.Worksheet), typeof(System.Object), null);
-		L.RegFunction("AddColumnInfo", (LuaCSFunction)AddColumnInfo);
-		L.RegFunction("AddMergeArea", (LuaCSFunction)AddMergeArea);
-		L.RegFunction("Write", (LuaCSFunction)Write);
-		L.RegFunction("__tostring", (LuaCSFunction)ToLua.op_ToString);
-		L.RegVar("Name", (LuaCSFunction)get_Name, (LuaCSFunction)set_Name);
-		L.RegVar("Visibility", (LuaCSFunction)get_Visibility, (LuaCSFunction)set_Visibility);
-		L.RegVar("SheetType", (LuaCSFunction)get_SheetType, (LuaCSFunction)set_SheetType);
+		L.RegFunction("AddColumnInfo", AddColumnInfo);
+		L.RegFunction("AddMergeArea", AddMergeArea);
+		L.RegFunction("Write", Write);
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("Name", get_Name, set_Name);
+		L.RegVar("Visibility", get_Visibility, set_Visibility);
+		L.RegVar("SheetType", get_SheetType, set_SheetType);
 		// Cells and Rows have no setter, so a Lua assignment to them fails.
-		L.RegVar("Cells", (LuaCSFunction)get_Cells, null);
-		L.RegVar("Rows", (LuaCSFunction)get_Rows, null);
-		L.RegVar("Protected", (LuaCSFunction)get_Protected, (LuaCSFunction)set_Protected);
+		L.RegVar("Cells", get_Cells, null);
+		L.RegVar("Rows", get_Rows, null);
+		L.RegVar("Protected", get_Protected, set_Protected);
 		L.EndClass();
 	}
 
