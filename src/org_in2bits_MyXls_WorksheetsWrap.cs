@@ -8,13 +8,13 @@ public class org_in2bits_MyXls_WorksheetsWrap
 	{
 		L.BeginClass(typeof(org.in2bits.MyXls.Worksheets), typeof(System.Object), null);
 		L.RegFunction("Add", Add);
-		// ".geti" sends Lua integer indexing to get_Item, so sheets[i] and sheets["name"] reach
-		// the same two indexer overloads.
+		// ".geti" sends Lua integer indexing to get_Item, so sheets[i] and sheets:get_Item("name")
+		// reach the same two indexer overloads.
 		L.RegFunction(".geti", get_Item);
 		L.RegFunction("get_Item", get_Item);
 		L.RegFunction("GetIndex", GetIndex);
 		L.RegFunction("GetEnumerator", GetEnumerator);
-		// The getter is null, so "this" is read-only from Lua. Reading it gives back an indexer
+		// The setter is null, so "this" is read-only from Lua. Reading it gives back an indexer
 		// bound to this collection.
 		L.RegVar("this", _this, null);
 		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
